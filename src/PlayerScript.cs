@@ -51,6 +51,7 @@ public class PlayerScript : MonoBehaviour
         // Once the forward death flag is set, input is no longer read, so the last movement flags
         // stay as they were.
         if(Global.Fighters[me].DEATH_FORWARD) {
+            ROTATE = 0.0f;
             return;
         }
         Global.Fighters[me].FORWARD = false;
