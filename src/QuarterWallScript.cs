@@ -12,12 +12,12 @@ public class QuarterWallScript : MonoBehaviour
     /// Red for 2 seconds, yellow for 2, then green with the door open for 5, then door closed and
     /// lights off.
     /// </summary>
-    public void StartSequence(bool playr) {
+    public void StartSequence(bool isPlayer) {
         Door.SetActive(true);
         realLight = startLight.GetComponent<Light>();
         realLight.color = Color.red;
         startLight.SetActive(true);
-        player = playr;
+        player = isPlayer;
         if(player) {
             playerLight.SetActive(true);
         }
